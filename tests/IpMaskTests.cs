@@ -67,6 +67,11 @@ namespace XRC_9000_Launcher.Tests
             Assert.Equal("192.168.1.100", box.Text);
             Assert.Equal(3, box.SelectionStart);
 
+            // A shifted digit key is refused.
+            box.SelectionStart = 0;
+            Type(box, Keys.Shift | Keys.D1, '!');
+            Assert.Equal("192.168.1.100", box.Text);
+
             // Delete of a selection spanning periods removes only the digits.
             box.Select(2, 6);
             Type(box, Keys.Delete);

@@ -52,10 +52,10 @@ namespace XRC_9000_Launcher.Masks
                 && e.KeyCode != Keys.End 
                 && e.KeyCode != Keys.Space)
             {
-                //Test to make sure there is not a shift modifier and that the
-                //KeyCode is not the decimal or period key as these will be
-                //automatically put in to mask for us
-                if (!e.Shift || e.KeyCode != Keys.Decimal || e.KeyCode != Keys.OemPeriod)
+                //Test to make sure there is not a shift modifier; the period and
+                //decimal keys without Shift pass on and only move the cursor past
+                //a period, as the mask puts the periods in for us
+                if (!e.Shift)
                 {
                     // Index of the first period at or after the caret and of the period before it,
                     // which together bound the octet being typed in.
