@@ -12,7 +12,6 @@ namespace XRC_9000_Launcher
 
         public MainForm()
         {
-            Text = Application.ProductName;
             // "..." is the empty mask that TextboxMasks resets to.
             IpAddressBox.Text = "...";
             IpAddressBox.SetBounds(12, 12, 200, 20);
