@@ -81,6 +81,21 @@ namespace XRC_9000_Launcher.Tests
             box.SelectAll();
             Type(box, Keys.Delete);
             Assert.Equal("...", box.Text);
+
+            // With a period taken out, a digit in the last octet still overwrites it.
+            box = NewBox("192.168.1.100");
+            box.Select(7, 1);
+            Type(box, Keys.Back, '\b');
+            Assert.Equal("192.1681.100", box.Text);
+            box.Select(10, 0);
+            TypeText(box, "5");
+            Assert.Equal("192.1681.150", box.Text);
+
+            // A digit on the only period after a full first octet starts the next octet.
+            box = NewBox("192.");
+            box.SelectionStart = 3;
+            TypeText(box, "5");
+            Assert.Equal("192.5", box.Text);
         }
     }
 }

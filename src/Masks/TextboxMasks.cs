@@ -160,12 +160,12 @@ namespace XRC_9000_Launcher.Masks
                                             selStart++;
                                             // After stepping over a period, a "_" placeholder is
                                             // replaced, and a digit that starts the next octet
-                                            // blocks the key.
-                                            if (obj.Text.Substring(selStart, 1) == "_")
+                                            // blocks the key; at the end of the text there is neither.
+                                            if (selStart < obj.TextLength && obj.Text.Substring(selStart, 1) == "_")
                                             {
                                                 obj.Text = obj.Text.Remove(selStart, 1);
                                             }
-                                            else if (obj.Text.Substring(selStart, 1) != ".")
+                                            else if (selStart < obj.TextLength && obj.Text.Substring(selStart, 1) != ".")
                                             {
                                                 e.SuppressKeyPress = true;
                                             }
@@ -194,9 +194,9 @@ namespace XRC_9000_Launcher.Masks
                                 }
                                 else if (first_period == -1)
                                 {
-                                    // With no period after the caret the caret is in the fourth
+                                    // With no period after the caret the caret is in the last
                                     // octet; a full one of three digits is overwritten in place.
-                                    if (sValues[3].ToString().Length == 3)
+                                    if (sValues[sValues.Length - 1].ToString().Length == 3)
                                     {
                                         if (obj.Text.Substring(selStart, 1) == "_")
                                         {
