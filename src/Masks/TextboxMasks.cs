@@ -83,8 +83,8 @@ namespace XRC_9000_Launcher.Masks
                                 #region Code interior
 
                                 // Holds successive period positions while scanning forward to the
-                                // one just before the caret; the name does not mean a count.
-                                int num_periods = 0;
+                                // one just before the caret.
+                                int next_period = 0;
                                 int j;
 
                                 //The top part of this if statement compares 
@@ -131,12 +131,12 @@ namespace XRC_9000_Launcher.Masks
                                 // This loop only ends when IndexOf lands on first_period, so it
                                 // depends on the text having periods; if first_period is -1 and no
                                 // period follows, it ends once IndexOf also returns -1.
-                                while (num_periods != first_period)
+                                while (next_period != first_period)
                                 {
-                                    num_periods = obj.Text.IndexOf(".", (last_period + 1));
-                                    if (num_periods != first_period)
+                                    next_period = obj.Text.IndexOf(".", (last_period + 1));
+                                    if (next_period != first_period)
                                     {
-                                        last_period = num_periods;
+                                        last_period = next_period;
                                     }
                                 }
                                 
