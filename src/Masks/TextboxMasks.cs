@@ -196,7 +196,7 @@ namespace XRC_9000_Launcher.Masks
                                 {
                                     // With no period after the caret the caret is in the last
                                     // octet; a full one of three digits is overwritten in place.
-                                    if (sValues[sValues.Length - 1].ToString().Length == 3)
+                                    if (sValues[sValues.Length - 1].Length == 3)
                                     {
                                         if (obj.Text.Substring(selStart, 1) == "_")
                                         {
