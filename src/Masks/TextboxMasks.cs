@@ -261,9 +261,9 @@ namespace XRC_9000_Launcher.Masks
                             }
                             else
                             {
-                                // A period key (OemPeriod, or key value 110 for the numpad
-                                // decimal) only moves the caret forward; periods are never typed.
-                                if (e.KeyCode == Keys.OemPeriod || e.KeyValue == 110)
+                                // A period key (OemPeriod, or Decimal on the numpad) only
+                                // moves the caret forward; periods are never typed.
+                                if (e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Decimal)
                                 {
                                     selStart++;
                                     e.SuppressKeyPress = true;
