@@ -299,7 +299,6 @@ namespace XRC_9000_Launcher.Masks
                             {
                                 // First 000 after ., that is, already been all 000
                                 // If attempt more, suppress it
-                                last_period = 0;
                                 // At the end of the text only the last octet can grow; a length
                                 // beyond 3 past the last period blocks more digits.
                                 last_period = obj.Text.LastIndexOf(".");
