@@ -310,9 +310,9 @@ namespace XRC_9000_Launcher.Masks
                             {
                                 // Any other key at the end is blocked once the text already has
                                 // four parts, i.e. three periods.
-                                string[] strTmp = obj.Text.Split(new string[] { "." }, 
+                                string[] parts = obj.Text.Split(new string[] { "." }, 
                                     StringSplitOptions.None);
-                                if (strTmp.Length == 4)
+                                if (parts.Length == 4)
                                 {
                                     e.SuppressKeyPress = true;
                                 }
