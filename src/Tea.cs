@@ -54,9 +54,8 @@ namespace XRC_9000_Launcher
                 z += (y << 4) + k2 ^ y + sum ^ (y >> 5) + k3;
             }
 
-            // The mask has no effect on a uint; the values already fit in 32 bits.
-            temp[0] = y & 0xffffffff;
-            temp[1] = z & 0xffffffff;
+            temp[0] = y;
+            temp[1] = z;
 
             for (Int32 j = 0; j < 2; j++)
             {
